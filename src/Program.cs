@@ -27,7 +27,7 @@ namespace welvaro
             List<tblcalendario> _calendarios;
             // At least three arguments are needed: a parameter string, then a start date and an
             // end date.
-            if (args.Length == 0 | args.Length < 3)
+            if (args.Length == 0 || args.Length < 3)
             {
                 Console.WriteLine("Ingrese los parámetros de procesamiento, o no están todos");
                 Console.WriteLine("Uso: procesalince <string> <string> <string>");
