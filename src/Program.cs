@@ -161,8 +161,8 @@ namespace welvaro
                 // When several temporary schedules partly match, missing days are worked out
                 // across all of them, and every missing day is attached to the schedule of the
                 // first match.
-                var res = new List<int> { 1, 2, 3, 4, 5, 6, 7 };
-                var diasquefaltan = res.Where(x => !horarios_existen.Select(y => y.dia).Contains(x)).ToList();
+                var dias = new List<int> { 1, 2, 3, 4, 5, 6, 7 };
+                var diasquefaltan = dias.Where(x => !horarios_existen.Select(y => y.dia).Contains(x)).ToList();
                 foreach (int i in diasquefaltan)
                 {
                     var horario = new tblitemhorario
