@@ -52,12 +52,12 @@ namespace welvaro
     using System;
     using System.Collections.Generic;
     
+    /// <summary>
+    /// One row per person per date generated from a calendar. cacodigo, mpcodigo and hocodigo
+    /// link it to the calendar, the person and the schedule.
+    /// </summary>
     public partial class tblcalendariodiario
     {
-        /// <summary>
-        /// One row per person per date generated from a calendar. cacodigo, mpcodigo and hocodigo
-        /// link it to the calendar, the person and the schedule.
-        /// </summary>
         public int id { get; set; }
         public int cacodigo { get; set; }
         public int mpcodigo { get; set; }
@@ -140,12 +140,12 @@ namespace welvaro
     using System;
     using System.Collections.Generic;
     
+    /// <summary>
+    /// One item per weekday of a schedule: dia runs from 1 to 7 and hocodigo is the parent
+    /// schedule.
+    /// </summary>
     public partial class tblitemhorario
     {
-        /// <summary>
-        /// One item per weekday of a schedule: dia runs from 1 to 7 and hocodigo is the parent
-        /// schedule.
-        /// </summary>
         public int id { get; set; }
         public int hocodigo { get; set; }
         public int dia { get; set; }
@@ -209,6 +209,10 @@ namespace welvaro
     using System;
     using System.Collections.Generic;
     
+    /// <summary>
+    /// Main loads every row of this table into memory once and passes the list to each group
+    /// task.
+    /// </summary>
     public partial class tblpersonal
     {
         /// <summary>
@@ -222,10 +226,6 @@ namespace welvaro
         }
     
         public int id { get; set; }
-        /// <summary>
-        /// Main loads every row of this table into memory once and passes the list to each group
-        /// task.
-        /// </summary>
         public string tarjeta { get; set; }
         public string tarjetac { get; set; }
         public string cedula { get; set; }
